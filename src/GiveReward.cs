@@ -112,6 +112,7 @@ public class GiveReward : MonoBehaviour
 
     public void GiveCrumbReward()
     {
+        PlayerPrefs.SetString("CurrentStoredDate", System.DateTime.Today.ToString());
         // The key is set first, so the first-ever branch can run only once. That claim pays 2
         // jewelbugs instead of crumbs.
         if (!PlayerPrefs.HasKey("the_first_reward") && rewardsCollected.value == 0)
@@ -180,6 +181,7 @@ public class GiveReward : MonoBehaviour
 
     public void GiveJewelbugReward()
     {
+        PlayerPrefs.SetString("CurrentStoredDate", System.DateTime.Today.ToString());
         doubleRewardsPopUp(jewelbugReward, jewelbug);
         // The weekly bonus resets the week to 0 so the next claim pays reward1. It does not add to
         // allDailyRewardCollected.
