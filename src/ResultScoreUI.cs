@@ -53,7 +53,7 @@ public class ResultScoreUI : MonoBehaviour
 
 		// "F0" drops decimals with rounding, e.g. 12.6 shows as "13c".
 		totalCrumbstxt.text = crumbs.value.ToString("F0") + "c";
-		totalJewelbugstxt.text = jewelbugs.value.ToString("F0") + "c";
+		totalJewelbugstxt.text = jewelbugs.value.ToString("F0") + "j";
 
 		crumbstxt.text = "Comeu " + thisMatchCrumbs.value.ToString("F0") + "c";
 		jewelbugtxt.text = "Comeu " + thisMatchJewelbugs.value.ToString("F0") + "j";

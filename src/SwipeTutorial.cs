@@ -68,6 +68,8 @@ public class SwipeTutorial : MonoBehaviour
             yield return null;
         }
 
+        // Back to the start, so the next demo repeats the same move instead of drifting off.
+        trans.position = currentPos;
         showSwipe = true;
     }
 
