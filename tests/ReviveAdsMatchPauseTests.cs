@@ -297,13 +297,15 @@ public class ReviveAdsMatchPauseTests : SceneTest
             c.vehiclesLogic = Spawn<VehiclePool>(v => (v.vehiclesActive, v.minSpawnTime, v.maxSpawnTime) = (c.vehiclesActive, 999, 999));
             c.crumbsLogic = Spawn<CrumbPool>(p =>
             {
-                (Wire(p).skinInventory, p.distance, p.crumbsActive, p.prizeJewelbugDistance) = (skins, c.distance, c.crumbsActive, 1000);
+                Wire(p);
+                (p.skinInventory, p.distance, p.crumbsActive, p.prizeJewelbugDistance) = (skins, c.distance, c.crumbsActive, 1000);
                 p.crumbPrefabs.Add(EngineHost.Prefab(() => new GameObject("Crumb").AddComponent<CrumbId>().gameObject));
                 p.probabilities = new List<float> { 100 };
             });
             c.itemsManager = Spawn<ItemsManager>(i =>
             {
-                (Wire(i).inventory, i.isDead) = (EngineHost.LoadAsset<Inventory>(""), c.isDead);
+                Wire(i);
+                (i.inventory, i.isDead) = (EngineHost.LoadAsset<Inventory>(""), c.isDead);
                 if (passive != null) i.inventory.passiveEquiped.Add(passive);
                 i.slot1BG = i.slot1Img = i.slot2BG = i.slot2Img = i.passiveSlotBG = i.passiveSlotImg = Img();
             });
