@@ -99,6 +99,8 @@ public class VehiclePool : MonoBehaviour
         StopAllCoroutines();
         foreach (VehicleInfo info in pool)
         {
+            // A vehicle stopped in its warning move ends the warning, so the next one sounds again.
+            info.vehicleAudio.carWarning = false;
             ReturnToPool(info);
         }
         vehicleOut = false;
