@@ -99,7 +99,7 @@ var playerDeath = Spawn<PlayerDeath>(d =>
 {
     d.gameObject.AddComponent<Animator>();
     d.isDead = isDead; d.canMove = canMove; d.isScrolling = isScrolling; d.vehiclesActive = vehiclesActive;
-    d.crumbsActive = crumbsActive; d.hasExtraLife = B();
+    d.crumbsActive = crumbsActive; d.hasExtraLife = B(); d.thisMatchDeaths = thisMatchDeaths;
     d.deathMenu = new GameObject("Death Menu");
     d.deathMenu.SetActive(false);
 }, player);

@@ -9,6 +9,7 @@ public class PlayerDeath : MonoBehaviour
     public BoolVariable vehiclesActive;
     public BoolVariable crumbsActive;
     public BoolVariable hasExtraLife;
+    public FloatVariable thisMatchDeaths;
 
     [Header("Death Menu")]
     public GameObject deathMenu;
@@ -33,6 +34,8 @@ public class PlayerDeath : MonoBehaviour
             return;
         }
 
+        // ReviveCheck prices the revive by the deaths of this match.
+        thisMatchDeaths.value++;
         isDead.value = true;
         canMove.value = false;
         isScrolling.value = false;

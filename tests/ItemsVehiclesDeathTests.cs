@@ -317,6 +317,7 @@ public class ItemsVehiclesDeathTests : SceneTest
         {
             p.isDead = Bool(); p.canMove = Bool(true); p.isScrolling = Bool(true); p.vehiclesActive = Bool(true);
             p.crumbsActive = Bool(true); p.hasExtraLife = Bool(extraLife); p.deathMenu = new GameObject("menu");
+            p.thisMatchDeaths = Float();
         });
     }
 
@@ -364,7 +365,7 @@ public class ItemsVehiclesDeathTests : SceneTest
 
         Assert.True(check.hasDiedMiddle && isMiddle.value && hards == 1);
         Assert.True(lastDeath.value == 350 && Vibration.lastDuration == 40);
-        Assert.True(player.isDead.value && player.deathMenuOnScreen && player.deathMenu.activeSelf);
+        Assert.True(player.isDead.value && player.deathMenuOnScreen && player.deathMenu.activeSelf && player.thisMatchDeaths.value == 1);
         Assert.False(player.canMove.value || player.isScrolling.value || player.vehiclesActive.value || player.crumbsActive.value);
 
         Reset();
@@ -402,7 +403,7 @@ public class ItemsVehiclesDeathTests : SceneTest
         RunFrames(1);
         check.backDead = true;
         RunFrames(1);
-        Assert.False(isMiddle.value || player.isDead.value || player.hasExtraLife.value);
+        Assert.False(isMiddle.value || player.isDead.value || player.hasExtraLife.value || player.thisMatchDeaths.value != 0);
         dificulty.value = 1;
         check.frontDead = check.backDead = true;
         RunFrames(1);

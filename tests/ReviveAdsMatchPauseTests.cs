@@ -54,13 +54,14 @@ public class ReviveAdsMatchPauseTests : SceneTest
             c.player = player;
             c.skinInventory = Skins(EngineHost.LoadAsset<Skin>("", s => s.reviveDelay = 0.5f));
             c.globalScroll.value = 1.5f;
-            c.thisMatchDeaths.value = 2;
+            c.thisMatchDeaths.value = 1;
         });
         var death = Spawn<PlayerDeath>(d =>
         {
             anim = d.gameObject.AddComponent<Animator>();
             (d.isDead, d.canMove, d.isScrolling, d.vehiclesActive, d.crumbsActive) = (r.isDead, r.canMove, r.isScrolling, r.vehicleActive, r.crumbsActive);
             d.hasExtraLife = Bool();
+            d.thisMatchDeaths = r.thisMatchDeaths;
             d.deathMenu = new GameObject("death menu");
         }, player);
         Listen(died, death.Die);
