@@ -127,7 +127,6 @@ public class ReviveAdsMatchPauseTests : SceneTest
     {
         TextMeshProUGUI popup = Popups();
         ReviveCheck r = DeadPlayer();
-        int shown = Advertisement.shownCount;
         Advertisement.nextResult = ShowResult.Failed;
 
         r.AdRevive();
@@ -146,8 +145,9 @@ public class ReviveAdsMatchPauseTests : SceneTest
 
         died.Raise();
         GoldVersionManager.instance.isGold = true;
+        // A failing ad would grant nothing: gold revives without one.
+        Advertisement.nextResult = ShowResult.Failed;
         r.AdRevive();
-        Assert.Equal(shown + 2, Advertisement.shownCount);
         Assert.Equal(4, raised.Count);
         EngineHost.RunSeconds(0.6f);
         AssertAlive(r, true);

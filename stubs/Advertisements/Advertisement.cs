@@ -19,19 +19,13 @@ namespace UnityEngine.Advertisements
         /// <summary>The stand-in's own: the result the next ads give.</summary>
         public static ShowResult nextResult = ShowResult.Finished;
 
-        /// <summary>The stand-in's own: how many ads were shown.</summary>
-        public static int shownCount;
-
         public static bool IsReady() => ready;
 
         public static void Show(ShowOptions options)
         {
             ShowResult result = ShowResult.Failed;
             if (ready)
-            {
                 result = nextResult;
-                shownCount++;
-            }
             Debug.Log("Advertisement shown: " + result);
             options?.resultCallback?.Invoke(result);
         }

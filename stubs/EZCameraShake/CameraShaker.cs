@@ -13,8 +13,6 @@ namespace EZCameraShake
         public float Magnitude;
         public float Roughness;
         public Vector3 PositionInfluence = new Vector3(0.15f, 0.15f, 0.15f);
-        // Kept as given; the stand-in's Transform has no rotation to shake.
-        public Vector3 RotationInfluence = new Vector3(1f, 1f, 1f);
         public bool DeleteOnInactive = true;
 
         private float fade;            // 0..1, scales the magnitude
@@ -42,8 +40,6 @@ namespace EZCameraShake
             fade = fadingIn ? 0f : 1f;
         }
 
-        public float NormalizedFadeTime => fade;
-        public float CurrentAmplitude => Magnitude * fade;
         public bool IsShaking => fade > 0f || fadingIn;
 
         public CameraShakeState CurrentState =>
@@ -53,7 +49,7 @@ namespace EZCameraShake
             : CameraShakeState.Inactive;
 
         /// <summary>Fades in from nothing and holds until StartFadeOut.</summary>
-        public void StartFadeIn(float fadeInTime)
+        internal void StartFadeIn(float fadeInTime)
         {
             this.fadeInTime = fadeInTime;
             sustain = true;
@@ -110,7 +106,6 @@ namespace EZCameraShake
         public static CameraShaker Instance;
 
         public Vector3 DefaultPosInfluence = new Vector3(0.15f, 0.15f, 0.15f);
-        public Vector3 DefaultRotInfluence = new Vector3(1f, 1f, 1f);
 
         private readonly List<CameraShakeInstance> shakes = new List<CameraShakeInstance>();
         private Vector3 applied = new Vector3(0f, 0f, 0f);  // offset currently on localPosition
@@ -124,16 +119,13 @@ namespace EZCameraShake
         }
 
         public CameraShakeInstance ShakeOnce(float magnitude, float roughness, float fadeInTime, float fadeOutTime) =>
-            ShakeOnce(magnitude, roughness, fadeInTime, fadeOutTime, DefaultPosInfluence, DefaultRotInfluence);
+            ShakeOnce(magnitude, roughness, fadeInTime, fadeOutTime, DefaultPosInfluence, Vector3.zero);
 
         public CameraShakeInstance ShakeOnce(float magnitude, float roughness, float fadeInTime, float fadeOutTime,
             Vector3 posInfluence, Vector3 rotInfluence)
         {
-            var shake = new CameraShakeInstance(magnitude, roughness, fadeInTime, fadeOutTime)
-            {
-                PositionInfluence = posInfluence,
-                RotationInfluence = rotInfluence
-            };
+            // The stand-in's Transform has no rotation, so rotInfluence shakes nothing.
+            var shake = new CameraShakeInstance(magnitude, roughness, fadeInTime, fadeOutTime) { PositionInfluence = posInfluence };
             shakes.Add(shake);
             return shake;
         }
@@ -141,11 +133,7 @@ namespace EZCameraShake
         /// <summary>A shake that fades in and holds until its StartFadeOut.</summary>
         public CameraShakeInstance StartShake(float magnitude, float roughness, float fadeInTime)
         {
-            var shake = new CameraShakeInstance(magnitude, roughness)
-            {
-                PositionInfluence = DefaultPosInfluence,
-                RotationInfluence = DefaultRotInfluence
-            };
+            var shake = new CameraShakeInstance(magnitude, roughness) { PositionInfluence = DefaultPosInfluence };
             shake.StartFadeIn(fadeInTime);
             shakes.Add(shake);
             return shake;

@@ -79,7 +79,7 @@ namespace UnityEngine
             Time.frameCount = 0;
             Time.timeScale = 1f;
             Time.frameDelta = 0;
-            Input.down = Input.up = Input.held = false;
+            Input.down = Input.up = false;
             Input.mousePosition = Vector3.zero;
         }
 
@@ -98,7 +98,6 @@ namespace UnityEngine
                 Input.mousePosition = touch.position;
                 Input.down = touch.press;
                 Input.up = !touch.press;
-                Input.held = touch.press;
             }
 
             StartPending();

@@ -38,17 +38,11 @@ namespace UnityEngine
         /// the file, as after a restart of the game.</summary>
         public static void Reload() { store = null; }
 
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) =>
-            Data.ints.TryGetValue(key, out int v) ? v : defaultValue;
+        public static int GetInt(string key) => Data.ints.TryGetValue(key, out int v) ? v : 0;
 
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) =>
-            Data.floats.TryGetValue(key, out float v) ? v : defaultValue;
+        public static float GetFloat(string key) => Data.floats.TryGetValue(key, out float v) ? v : 0f;
 
-        public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string defaultValue) =>
-            Data.strings.TryGetValue(key, out string v) ? v : defaultValue;
+        public static string GetString(string key) => Data.strings.TryGetValue(key, out string v) ? v : "";
 
         public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; Save(); }
         public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; Save(); }

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>A load or unload; the stand-in finishes it at once.</summary>
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone => true;
-    }
+    public class AsyncOperation : YieldInstruction { }
 }
 
 namespace UnityEngine.SceneManagement

@@ -22,12 +22,10 @@ namespace UnityEngine
     {
         internal static bool down;
         internal static bool up;
-        internal static bool held;
 
         public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
     }
 }
