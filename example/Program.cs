@@ -6,6 +6,7 @@ using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using static UnityEngine.EngineHost;
 
 CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 EngineHost.Reset();
@@ -301,18 +302,6 @@ static FloatVariable F(float value = 0, string name = "") =>
 static BoolVariable B(bool value = false) => EngineHost.LoadAsset<BoolVariable>("", v => v.value = value);
 static GameEvent E() => ScriptableObject.CreateInstance<GameEvent>();
 static Image Img() => new GameObject("Image").AddComponent<Image>();
-
-// A scene object: its fields are set while it is inactive, as the inspector's values would be.
-static T Spawn<T>(Action<T> setup = null, GameObject parent = null) where T : Component
-{
-    var go = new GameObject(typeof(T).Name);
-    go.SetActive(false);
-    if (parent != null) go.transform.SetParent(parent.transform);
-    T component = go.AddComponent<T>();
-    setup?.Invoke(component);
-    go.SetActive(true);
-    return component;
-}
 
 // A GameEventListener that hands the event to a handler, as the scene wires it.
 static void Listen(GameEvent gameEvent, UnityAction response) => Spawn<GameEventListener>(l =>

@@ -47,18 +47,9 @@ public abstract class SceneTest : IDisposable
         return ScriptableObject.CreateInstance<GameEvent>();
     }
 
-    /// <summary>
-    /// A component on a new scene object; setup runs before Awake, as the inspector's values would.
-    /// </summary>
     protected static T Spawn<T>(Action<T> setup = null, GameObject parent = null) where T : Component
     {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        if (parent != null) go.transform.SetParent(parent.transform);
-        T component = go.AddComponent<T>();
-        setup?.Invoke(component);
-        go.SetActive(true);
-        return component;
+        return EngineHost.Spawn(setup, parent);
     }
 
     protected static T Child<T>(GameObject parent, string name = null) where T : Component

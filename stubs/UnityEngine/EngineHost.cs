@@ -48,6 +48,21 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// A component on a new scene object; setup runs while the object is inactive, so its fields
+        /// are set before Awake, as the inspector's values would be.
+        /// </summary>
+        public static T Spawn<T>(Action<T> setup = null, GameObject parent = null) where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            if (parent != null) go.transform.SetParent(parent.transform);
+            T component = go.AddComponent<T>();
+            setup?.Invoke(component);
+            go.SetActive(true);
+            return component;
+        }
+
+        /// <summary>
         /// Queues a touch press at a screen position; each frame takes one queued press or release.
         /// </summary>
         public static void Press(Vector2 position) { touches.Enqueue((true, position)); }
