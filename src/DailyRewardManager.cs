@@ -46,8 +46,8 @@ public class DailyRewardManager : MonoBehaviour
         // The stored string must parse under the current culture, or Parse throws.
         if(System.DateTime.Today > System.DateTime.Parse(lastDayCollected))
         {
-            // From 7 collected on, the weekly special replaces the normal reward.
-            if(rewardsCollected.value >= 7)
+            // From 6 collected on, the weekly special replaces the normal reward.
+            if(rewardsCollected.value >= 6)
             {
                 CallEspecialReward();
                 return;

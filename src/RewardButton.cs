@@ -18,9 +18,9 @@ public class RewardButton : MonoBehaviour
 
     public void SetRewardPanel()
     {
-        // Only a count of exactly 7 opens the jewelbug panel, and every other count opens the
+        // Only a count of exactly 6 opens the jewelbug panel, and every other count opens the
         // crumb panel.
-        if (rewardsCollected.value == 7)
+        if (rewardsCollected.value == 6)
         {
             CallJewelbugRewardPanel();
         }

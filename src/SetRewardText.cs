@@ -8,12 +8,12 @@ public class SetRewardText : MonoBehaviour
 
     private void Start()
     {
-        // Days left until the weekly prize: 3 collected leaves 4.
-        int timeLeft = 7 - Mathf.RoundToInt(rewardsCollected.value);
+        // Days left until the weekly prize: 3 collected leaves 3.
+        int timeLeft = 6 - Mathf.RoundToInt(rewardsCollected.value);
 
         rewardText = this.GetComponent<TextMeshProUGUI>();
-        // At exactly 7 the claim message replaces the countdown.
-        if (rewardsCollected.value == 7)
+        // At exactly 6 the claim message replaces the countdown.
+        if (rewardsCollected.value == 6)
         {
             rewardText.text = "Pegue seu Prêmio do Pipoco";
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using TMPro;
@@ -51,11 +52,11 @@ public class RewardsAchievementsSaveTests : SceneTest
     public void RewardIsOfferedByTheStoredDayAndTheWeekAndTheButtonPicksThePanel()
     {
         DailyRewardManager manager = Manager();
-        var prize = Spawn<SetRewardText>(t => { t.rewardsCollected = Float(7); t.gameObject.AddComponent<TextMeshProUGUI>(); });
+        var prize = Spawn<SetRewardText>(t => { t.rewardsCollected = Float(6); t.gameObject.AddComponent<TextMeshProUGUI>(); });
         var countdown = Spawn<SetRewardText>(t => { t.rewardsCollected = Float(3); t.gameObject.AddComponent<TextMeshProUGUI>(); });
         EngineHost.RunFrames(1);
         PlayerPrefs.SetString("CurrentStoredDate", DateTime.Today.AddDays(-1).ToString());
-        collected.value = 7;
+        collected.value = 6;
         manager.CheckAvailableReward();
         PlayerPrefs.SetString("CurrentStoredDate", DateTime.Today.ToString());
         manager.CheckAvailableReward();
@@ -65,44 +66,63 @@ public class RewardsAchievementsSaveTests : SceneTest
         Assert.NotNull(GameObject.Find("JewelbugPanel(Clone)"));
         Assert.Null(GameObject.Find("CrumbPanel(Clone)"));
         Assert.Equal("Pegue seu Prêmio do Pipoco", prize.GetComponent<TextMeshProUGUI>().text);
-        Assert.StartsWith("Em 4 Dias", countdown.GetComponent<TextMeshProUGUI>().text);
+        Assert.StartsWith("Em 3 Dias", countdown.GetComponent<TextMeshProUGUI>().text);
     }
 
+    // J15: the week played claim by claim: the first claim ever pays jewelbugs, the seventh day offers
+    // the weekly prize, and the eighth starts the week over.
     [Fact]
-    public void FirstClaimEverPaysJewelbugsOnceAndTheWeeklyPrizeRestartsTheWeek()
+    public void AWeekOfClaimsReachesTheWeeklyPrizeOnTheSeventhDayAndStartsOver()
     {
-        Manager();
+        DailyRewardManager manager = Manager();
         Func<int> weeklyRaised = Counter(weekly);
         EngineHost.RunFrames(1);
-        RewardButton button = panel.GetComponentInChildren<RewardButton>();
-        button.SetRewardPanel();
-        GiveReward give = Find<GiveReward>("CrumbPanel(Clone)");
-        Assert.Equal("<sprite index=0> 2", give.rewardTxt.text);
-        give.GiveCrumbReward();
-        DoubleRewards popup = Find<DoubleRewards>("Popup(Clone)");
-        popup.Collect();
-        popup.Collect();
-        Assert.Equal(2, jewelbugs.value);
-        Assert.Equal(100, crumbs.value);
+        var days = new List<string>();
+        for (int day = 1; day <= 8; day++)
+        {
+            if (day > 1)
+            {
+                PlayerPrefs.SetString("CurrentStoredDate", DateTime.Today.AddDays(-1).ToString());
+                manager.CheckAvailableReward();
+            }
+            RewardButton button = panel.GetComponentInChildren<RewardButton>();
+            button.SetRewardPanel();
+            GameObject shown = GameObject.Find("CrumbPanel(Clone)") ?? GameObject.Find("JewelbugPanel(Clone)");
+            GiveReward give = shown.GetComponent<GiveReward>();
+            days.Add(button.name + " " + give.rewardTxt.text + " " + string.Join(",", Texts(give.dayPanel)));
+            if (give.isJewelbugReward) give.GiveJewelbugReward(); else give.GiveCrumbReward();
+            DoubleRewards popup = Find<DoubleRewards>("Popup(Clone)");
+            if (give.isJewelbugReward)
+            {
+                Advertisement.nextResult = ShowResult.Skipped;
+                popup.WatchAd();
+                Assert.Equal(2, jewelbugs.value);
+                Advertisement.nextResult = ShowResult.Finished;
+                popup.WatchAd();
+            }
+            popup.Collect();
+            popup.Collect();
+            UnityEngine.Object.Destroy(button.gameObject);
+            UnityEngine.Object.Destroy(shown);
+            EngineHost.RunFrames(1);
+        }
+
+        Assert.Equal(new[]
+        {
+            "Normal(Clone) <sprite index=0> 2 1",
+            "Normal(Clone) <sprite index=1>1250 1,2",
+            "Normal(Clone) <sprite index=1>1500 1,2,3",
+            "Normal(Clone) <sprite index=1>1750 1,2,3,4",
+            "Normal(Clone) <sprite index=1>2000 1,2,3,4,5",
+            "Normal(Clone) <sprite index=1>2250 1,2,3,4,5,6",
+            "Special(Clone) <sprite index=0> 4 1,2,3,4,5,6,7,7",
+            "Normal(Clone) <sprite index=1>1000 1",
+        }, days);
+        Assert.Equal(2 + 8, jewelbugs.value);
+        Assert.Equal(100 + 1250 + 1500 + 1750 + 2000 + 2250 + 1000, crumbs.value);
         Assert.Equal(1, collected.value);
-
-        collected.value = 7;
-        PlayerPrefs.SetString("CurrentStoredDate", DateTime.Today.AddDays(-1).ToString());
-        Advertisement.nextResult = ShowResult.Skipped;
-        button.SetRewardPanel();
-        GiveReward prize = Find<GiveReward>("JewelbugPanel(Clone)");
-        Assert.Equal("<sprite index=0> 4", prize.rewardTxt.text);
-        prize.GiveJewelbugReward();
-        popup = Find<DoubleRewards>("Popup(Clone)");
-        popup.WatchAd();
-        Assert.Equal(2, jewelbugs.value);
-        popup.Collect();
-
-        Assert.Equal(6, jewelbugs.value);
-        Assert.Equal(0, collected.value);
-        Assert.Equal(1, allRewards.value);
+        Assert.Equal(7, allRewards.value);
         Assert.Equal(1, weeklyRaised());
-        Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("CurrentStoredDate")));
     }
 
     // J16: crumb tiers reach the manager, which reports the achievement and unlocks the story level.
