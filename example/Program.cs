@@ -78,6 +78,7 @@ var carAsset = EngineHost.LoadAsset<Vehicle>("Car", v =>
         car.AddComponent<SpriteRenderer>();
         car.AddComponent<Animator>();
         car.AddComponent<VehicleInfo>();
+        car.AddComponent<BoxCollider2D>();
         return car;
     });
     v.telegraphTime = 1; v.warningId = 1;
@@ -116,6 +117,7 @@ var deathCheck = Spawn<DeathCheck>(d =>
     d.lastDeath = lastDied; d.distance = distance;
     d.currentVehicleDificulty = vehicleDificulty; d.vibration = 400;
 }, player);
+var backHitbox = Spawn<DeathCollider>(h => h.deathCheck = deathCheck, player);
 var eat = new GameObject("Eat") { tag = "Eat" };
 eat.transform.SetParent(player.transform);
 Collider2D eatCollider = eat.AddComponent<BoxCollider2D>();
@@ -231,7 +233,7 @@ Console.WriteLine($"{Time.time:F2} s: match started (distance {distance.value}, 
 // The player dodges the vehicles until distance 150; the next one hits the back hitbox.
 Until(() => distance.value >= 150 && vehiclePool.GetComponentInChildren<VehicleInfo>() is VehicleInfo car
     && !car.GetComponent<Animator>().GetBool("Enable"));
-deathCheck.backDead = true;
+backHitbox.SendMessage("OnTriggerEnter2D", vehiclePool.GetComponentInChildren<VehicleInfo>().GetComponent<Collider2D>());
 Frame();
 Console.WriteLine($"{Time.time:F2} s: hit at distance {lastDied.value}: {deathCheck.currentDeath} death, " +
     $"{deathCheck.currentDeathDificulty} vehicle; dead {isDead.value}, death menu {playerDeath.deathMenuOnScreen}");

@@ -321,6 +321,27 @@ public class ItemsVehiclesDeathTests : SceneTest
         });
     }
 
+    // A hitbox of the player's, and a collider under a vehicle's, a sewer's or a crumb's object that
+    // physics hands to the hitboxes it enters in one frame.
+    static DeathCollider Hitbox(DeathCheck check, bool front)
+    {
+        return Spawn<DeathCollider>(h => { h.deathCheck = check; h.isFront = front; }, check.gameObject);
+    }
+
+    static Collider2D ColliderOf<T>() where T : Component
+    {
+        var owner = new GameObject(typeof(T).Name);
+        owner.SetActive(false);
+        owner.AddComponent<T>();
+        return Child<BoxCollider2D>(owner);
+    }
+
+    static void Hit(Collider2D other, params DeathCollider[] hitboxes)
+    {
+        foreach (DeathCollider hitbox in hitboxes) hitbox.SendMessage("OnTriggerEnter2D", other);
+        RunFrames(1);
+    }
+
     LastDeath MarkScene(FloatVariable lastDied, BoolVariable middle, RuntimeAnimatorController controller)
     {
         BoolVariable skinsLoaded = Bool();
@@ -359,9 +380,11 @@ public class ItemsVehiclesDeathTests : SceneTest
         PlayerDeath player = NewPlayer(false);
         Listen(middleDeath, player.Die);
         Listen(hardDeath, () => hards++);
+        DeathCollider back = Hitbox(check, false), front = Hitbox(check, true);
         RunFrames(1);
-        check.backDead = check.frontDead = true;
-        RunFrames(1);
+        Hit(ColliderOf<CrumbCollect>(), back, front);
+        Assert.False(player.isDead.value);
+        Hit(ColliderOf<VehicleInfo>(), back, front);
 
         Assert.True(check.hasDiedMiddle && isMiddle.value && hards == 1);
         Assert.True(lastDeath.value == 350 && Vibration.lastDuration == 40);
@@ -400,20 +423,17 @@ public class ItemsVehiclesDeathTests : SceneTest
         });
         PlayerDeath player = NewPlayer(true);
         Listen(check.backDeath, player.Die);
+        DeathCollider back = Hitbox(check, false), front = Hitbox(check, true);
         RunFrames(1);
-        check.backDead = true;
-        RunFrames(1);
+        Hit(ColliderOf<VehicleInfo>(), back);
         Assert.False(isMiddle.value || player.isDead.value || player.hasExtraLife.value || player.thisMatchDeaths.value != 0);
         dificulty.value = 1;
-        check.frontDead = check.backDead = true;
-        RunFrames(1);
+        Hit(ColliderOf<VehicleInfo>(), front, back);
         dificulty.value = 6;
-        check.backDead = true;
-        RunFrames(1);
+        Hit(ColliderOf<SewerDeathSystem>(), back);
         Assert.True(check.currentDeathDificulty == "Sewer" && player.isDead.value);
         dificulty.value = 3;
-        check.frontDead = true;
-        RunFrames(1);
+        Hit(ColliderOf<VehicleInfo>(), front);
         Assert.Equal(new[] { "easy", "back", "normal", "middle", "back", "monster", "front" }, raised);
 
         // The next run marks a front or back death with the FB idle.
