@@ -23,7 +23,8 @@ public class DeathMark : MonoBehaviour
         anim = GetComponentInChildren<Animator>();
     }
 
-    void Start()
+    // The mark is reused, so the pose is picked again each time it is turned on for a placement.
+    void OnEnable()
     {
         StartCoroutine(GetSkinAnimator());
     }

@@ -363,25 +363,38 @@ public class ItemsVehiclesDeathTests : SceneTest
         return last;
     }
 
+    // What play again (MatchRestartSystem's reset) does to the mark: the run starts over and the mark is
+    // armed and taken back.
+    void PlayAgain(LastDeath last)
+    {
+        distance.value = 0;
+        last.lastDeathIsActive.value = true;
+        last.StopAndResetMark();
+        RunFrames(1);
+    }
+
     [Fact]
-    public void AMiddleDeathKillsThePlayerAndMarksTheSpotNextRun()
+    public void EachDeathKillsThePlayerAndPlayAgainMarksTheSpotWithItsPose()
     {
         Vibration.lastDuration = 0;
         FloatVariable lastDeath = Float();
         BoolVariable isMiddle = Bool();
-        GameEvent middleDeath = Event(), hardDeath = Event();
+        GameEvent backDeath = Event(), middleDeath = Event(), hardDeath = Event();
         int hards = 0;
         var check = Spawn<DeathCheck>(d =>
         {
-            d.backDeath = d.frontDeath = d.easyDeath = d.normalDeath = d.monsterDeath = Event();
-            d.middleDeath = middleDeath; d.hardDeath = hardDeath; d.lastDeathIsMiddle = isMiddle;
-            d.lastDeath = lastDeath; d.distance = Float(350); d.currentVehicleDificulty = Float(2); d.vibration = 40;
+            d.frontDeath = d.easyDeath = d.normalDeath = d.monsterDeath = Event();
+            d.backDeath = backDeath; d.middleDeath = middleDeath; d.hardDeath = hardDeath; d.lastDeathIsMiddle = isMiddle;
+            d.lastDeath = lastDeath; d.distance = distance; d.currentVehicleDificulty = Float(2); d.vibration = 40;
         });
         PlayerDeath player = NewPlayer(false);
+        Listen(backDeath, player.Die);
         Listen(middleDeath, player.Die);
         Listen(hardDeath, () => hards++);
         DeathCollider back = Hitbox(check, false), front = Hitbox(check, true);
-        RunFrames(1);
+        var controller = new RuntimeAnimatorController();
+        LastDeath last = MarkScene(lastDeath, isMiddle, controller);
+        distance.value = 350;
         Hit(ColliderOf<CrumbCollect>(), back, front);
         Assert.False(player.isDead.value);
         Hit(ColliderOf<VehicleInfo>(), back, front);
@@ -390,10 +403,9 @@ public class ItemsVehiclesDeathTests : SceneTest
         Assert.True(lastDeath.value == 350 && Vibration.lastDuration == 40);
         Assert.True(player.isDead.value && player.deathMenuOnScreen && player.deathMenu.activeSelf && player.thisMatchDeaths.value == 1);
         Assert.False(player.canMove.value || player.isScrolling.value || player.vehiclesActive.value || player.crumbsActive.value);
+        Assert.False(last.deathMarkPlaced);
 
-        Reset();
-        var controller = new RuntimeAnimatorController();
-        LastDeath last = MarkScene(lastDeath, isMiddle, controller);
+        PlayAgain(last);
         distance.value = 329;
         RunFrames(1);
         Assert.False(last.deathMarkPlaced);
@@ -406,6 +418,15 @@ public class ItemsVehiclesDeathTests : SceneTest
         Assert.Equal("Middle_Dead_Idle", mark.anim.playedState);
         RunSeconds(6);
         Assert.False(mark.gameObject.activeSelf || last.deathMarkPlaced);
+
+        // A back death in the same scene: the reused mark takes the back death's pose.
+        distance.value = 400;
+        Hit(ColliderOf<VehicleInfo>(), back);
+        PlayAgain(last);
+        distance.value = 380;
+        RunSeconds(2.1f);
+        Assert.True(check.hasDiedBack && last.deathMarkPlaced);
+        Assert.Equal("FB_Dead_Idle", mark.anim.playedState);
     }
 
     [Fact]
