@@ -118,7 +118,6 @@ public class MatchRestartSystem : MonoBehaviour
 		loadLimit = false;
         jumpLoad = false;
         globalScrollSpeed.value = 0;
-		StartCoroutine(GetPlayerReference());
         currentSkin = skinInventory.currentEquipSkin;
 
         startDelay = currentSkin.startDelay;
@@ -133,6 +132,9 @@ public class MatchRestartSystem : MonoBehaviour
         {
 	        player.transform.position = new Vector2(playerControl.startPosition.x - 10, playerControl.startPosition.y);
         }
+        // Started last: with both flags already set it starts the match at once, and that needs
+        // the references above.
+		StartCoroutine(GetPlayerReference());
     }
 
 	/// <summary>
@@ -477,6 +479,9 @@ public class MatchRestartSystem : MonoBehaviour
     IEnumerator StartMatchIE()
     {
         loadPanel.SetActive(true);
+        // Each match gets its own load limit.
+        loadLimit = false;
+        jumpLoad = false;
         StartCoroutine(BundleLoadLimit());
 
         while (!bundlesLoaded.value && jumpLoad == false)

@@ -281,7 +281,7 @@ public class ReviveAdsMatchPauseTests : SceneTest
         Assert.True(a.adLife.value && a.adCrumbs.value);
     }
 
-    MatchRestartSystem Match(Item passive = null)
+    MatchRestartSystem Match(Item passive = null, bool loaded = false)
     {
         Spawn<TouchInput>();
         SkinInventory skins = Skins(EngineHost.LoadAsset<Skin>("", s => { s.startDelay = 1; s.giveUpDelay = 0.5f; }));
@@ -291,6 +291,7 @@ public class ReviveAdsMatchPauseTests : SceneTest
         var m = Spawn<MatchRestartSystem>(c =>
         {
             Wire(c);
+            if (loaded) Loaded(c);
             (c.skinInventory, c.player, c.anim, c.loadPanel) = (skins, player, anim, new GameObject("load panel"));
             c.saveSystem = EngineHost.LoadAsset<SaveLoadSystem>("");
             c.fader = Spawn<Fader>(f => f.fadePanel = Img());
@@ -340,6 +341,16 @@ public class ReviveAdsMatchPauseTests : SceneTest
         Assert.True(m.isScrolling.value && m.vehiclesActive.value && m.crumbsActive.value);
         Assert.Equal(1, m.globalScrollSpeed.value);
         Assert.False(m.loadPanel.activeSelf);
+    }
+
+    [Fact]
+    public void AStartWithTheFlagsAlreadySetStartsTheMatchAtOnce()
+    {
+        MatchRestartSystem m = Match(loaded: true);
+        Assert.Equal("Intro", anim.playedState);
+        Assert.Equal(new Vector3(-4, -2, 0), player.transform.position);
+        EngineHost.RunSeconds(1.1f);
+        Assert.True(m.isScrolling.value && m.vehiclesActive.value);
     }
 
     [Fact]
