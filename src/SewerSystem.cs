@@ -101,6 +101,7 @@ public class SewerSystem : MonoBehaviour
     public void ResetSewer()
     {
 	    inactive.Raise();
+	    sewerSet = false;
 	    for (int i = 0; i < sewer.Count; i++)
 	    {
 		    sewer[i].transform.position = poolPosition;

@@ -301,6 +301,13 @@ public class ItemsVehiclesDeathTests : SceneTest
         Assert.Equal(1, attacks);
         Assert.False(sewer.gameObject.activeSelf || sewerActive.value || audio.primarySource.isPlaying);
         Assert.True(vehicles.value);
+
+        // A restart pools a sewer that is still crossing; the next call places one again.
+        sewerActive.value = true;
+        RunFrames(1);
+        system.ResetSewer();
+        RunFrames(1);
+        Assert.Equal(new Vector3(13, -3.1f, 0), sewer.transform.position);
     }
 
     GameObject Scroller(FloatVariable scrollSpeed)
