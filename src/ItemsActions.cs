@@ -490,8 +490,8 @@ public class ItemsActions : MonoBehaviour
     public void ResetAllItems()
     {
         // Coroutines are stopped first so that none resumes later and reapplies or undoes state
-        // after this manual reset. Their using flags are left as they were, and the checks below
-        // rely on that.
+        // after this manual reset. Their using flags are left as they were for the checks below,
+        // and each check clears its own flag, so a later reset does not undo the effect again.
         StopAllCoroutines();
         if (usingBean)
         {
@@ -500,6 +500,8 @@ public class ItemsActions : MonoBehaviour
             slowMotion.value = false;
             secondaryFxAnimActive = false;
             fxAnimActive = false;
+            fxRen.color = Color.white;
+            secondaryFxRen.color = Color.white;
             if (manager.Slot1Used && !slot1AlreadyGreyed)
             {
                 slot1img.color = Color.white;
@@ -512,6 +514,7 @@ public class ItemsActions : MonoBehaviour
                 slot2img.sprite = disabledSlot;
                 slot2AlreadyGreyed = true;
             }
+            usingBean = false;
         }
         if (usingCoffe)
         {
@@ -537,6 +540,7 @@ public class ItemsActions : MonoBehaviour
                 slot2img.sprite = disabledSlot;
                 slot2AlreadyGreyed = true;
             }
+            usingCoffe = false;
         }
         if (usingCorn)
         {
@@ -545,6 +549,8 @@ public class ItemsActions : MonoBehaviour
             vehicleActive.value = true;
             secondaryFxAnimActive = false;
             fxAnimActive = false;
+            fxRen.color = Color.white;
+            secondaryFxRen.color = Color.white;
             if (manager.Slot1Used && !slot1AlreadyGreyed)
             {
                 slot1img.color = Color.white;
@@ -557,6 +563,7 @@ public class ItemsActions : MonoBehaviour
                 slot2img.sprite = disabledSlot;
                 slot2AlreadyGreyed = true;
             }
+            usingCorn = false;
         }
         if (usingPumpkin)
         {
@@ -580,6 +587,7 @@ public class ItemsActions : MonoBehaviour
                 slot2img.sprite = disabledSlot;
                 slot2AlreadyGreyed = true;
             }
+            usingPumpkin = false;
         }
         if (usingPepper)
         {
@@ -587,6 +595,7 @@ public class ItemsActions : MonoBehaviour
             // A running pepper coroutine has been stopped, so the speed is set straight to 1 and
             // not lerped.
             globalScrollSpeed.value = 1;
+            usingPepper = false;
         }
     }
     /// <summary>

@@ -151,6 +151,15 @@ public class ItemsVehiclesDeathTests : SceneTest
         ia.ResetAllItems();
         RunSeconds(1);
         Assert.True(vehicles.value && speed.value == 1);
+
+        // A reset undoes a running coffee and corn once, tint included; a later one finds nothing to undo.
+        ia.CallCoffeAction();
+        ia.CallCornAction();
+        ia.ResetAllItems();
+        Assert.True(speed.value == 1 && vehicles.value && ia.secondaryFxRen.color == Color.white);
+        (speed.value, vehicles.value) = (1.3f, false);
+        ia.ResetAllItems();
+        Assert.True(speed.value == 1.3f && !vehicles.value);
     }
 
     [Fact]
