@@ -53,6 +53,7 @@ public class ItemsManager : MonoBehaviour
             slot2Img.sprite = UseSlot2.icon;
             slot2Img.enabled = true;
             slot2BG.enabled = true;
+            slot2BG.color = Color.white;
             if(UseSlot2.quantity == 0)
             {
                 // A red, semi-transparent background marks an equipped item whose quantity is
@@ -66,6 +67,7 @@ public class ItemsManager : MonoBehaviour
             slot1Img.sprite = UseSlot1.icon;
             slot1Img.enabled = true;
             slot1BG.enabled = true;
+            slot1BG.color = Color.white;
             if (UseSlot1.quantity == 0)
             {
                 slot1BG.color = new Color(1, 0, 0, 0.7f);
@@ -200,6 +202,7 @@ public class ItemsManager : MonoBehaviour
                 if (doubleTapTimer >= doubleTapTimeLimit)
                 {
                     hasTappedOnce = false;
+                    hasTappedTwice = false;
                     doubleTapTimer = 0;
                 }
             }

@@ -108,6 +108,14 @@ public class ItemsVehiclesDeathTests : SceneTest
         RunSeconds(3.1f);
         Assert.True(CollidersOn && !autoEat.value);
         Assert.Equal(1f, speed.value, 4);
+
+        // A double tap on the used slot lapses; after the refill one tap uses nothing.
+        TapAndRun(6);
+        TapAndRun(2);
+        RunSeconds(0.5f);
+        im.RestartItemsUI();
+        TapAndRun(15);
+        Assert.Equal(1, bean.quantity);
     }
 
     [Fact]
