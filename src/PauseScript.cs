@@ -69,7 +69,11 @@ public class PauseScript : MonoBehaviour
 
     public void ResumeCountdownOnly()
     {
-        Pause();
+        // Pause already starts the countdown when the game is paused.
+        if (Time.timeScale == 1)
+        {
+            Pause();
+        }
         StartCoroutine(ResumeCountDown());
 
     }

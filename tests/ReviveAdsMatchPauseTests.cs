@@ -445,6 +445,17 @@ public class ReviveAdsMatchPauseTests : SceneTest
     }
 
     [Fact]
+    public void ResumeCountdownOnlyFromPauseResumesOnce()
+    {
+        PauseScript p = Pause();
+
+        p.ResumeCountdownOnly();
+        EngineHost.RunSeconds(1.6f);
+        Assert.Equal(new[] { "resume" }, raised);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
     public void ResumeWithoutCountdownRunsTimeAtOnce()
     {
         PauseScript p = Pause();
