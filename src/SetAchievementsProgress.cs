@@ -958,8 +958,8 @@ public class SetAchievementsProgress : MonoBehaviour
 	{
 		if (BruxoAchievementComplete == false)
 		{
-			if (currentSkin.constname == "Bruxo1" || currentSkin.nameKey == "Bruxo2" ||
-			    currentSkin.nameKey == "Bruxo3" || currentSkin.nameKey == "Bruxo4")
+			if (currentSkin.constname == "Bruxo1" || currentSkin.constname == "Bruxo2" ||
+			    currentSkin.constname == "Bruxo3" || currentSkin.constname == "Bruxo4")
 			{
 				BruxoAchievement.Raise();
 				BruxoAchievementComplete = true;

@@ -202,8 +202,8 @@ public class RewardsAchievementsSaveTests : SceneTest
     public void ItemAndShopAchievementsRaiseOnceAndTheSkinCheckReadsTheSnapshotSkin()
     {
         Skin wizard = EngineHost.LoadAsset<Skin>("", s => { s.constname = "Bruxo2"; s.nameKey = "Wizard"; });
-        Skin bruxo4 = EngineHost.LoadAsset<Skin>("", s => s.nameKey = "Bruxo4");
-        SetAchievementsProgress p = Progress(wizard);
+        Skin keyOnly = EngineHost.LoadAsset<Skin>("", s => s.nameKey = "Bruxo4");
+        SetAchievementsProgress p = Progress(keyOnly);
         Func<int> bean = Counter(p.beanUseAch1), shop = Counter(p.itemShopInteractionsAch1), bruxo = Counter(p.BruxoAchievement);
 
         for (int i = 0; i < 11; i++) p.SetBeanUseProgress();
@@ -211,7 +211,7 @@ public class RewardsAchievementsSaveTests : SceneTest
         Assert.Equal(0, shop());
         p.SetItemShopInteractionsProgress();
         p.SetBruxoAchievement();
-        p.skinInventory.currentEquipSkin = bruxo4;
+        p.skinInventory.currentEquipSkin = wizard;
         p.SetBruxoAchievement();
         Assert.Equal(0, bruxo());
         p.GetCurrentSkin();
