@@ -79,20 +79,22 @@ public class VehicleAudioFeedback : MonoBehaviour
             isWarningPlaying = false;
         }
 
-        // Same latch for danger: one start per rising edge of inDanger, re-armed when it drops.
+        // Same latch for danger: one start per rising edge of inDanger; the clip loops until it
+        // drops, which stops it and re-arms the latch.
         if (inDanger.value && !isDangerPlaying)
         {
             dangerSource.Stop();
             dangerSource.clip = dangerAudio;
             dangerSource.pitch = dangerPitch;
             dangerSource.volume = dangerVolume;
-            dangerSource.PlayOneShot(dangerAudio);
+            dangerSource.Play();
             isPlaying = true;
 
             isDangerPlaying = true;
         }
         else if (!inDanger.value)
         {
+            dangerSource.Stop();
             isDangerPlaying = false;
         }
     }

@@ -246,15 +246,17 @@ public class ItemsVehiclesDeathTests : SceneTest
         AudioSource danger = feedback.dangerSource;
         feedback.inDanger.value = true;
         RunFrames(1);
-        Assert.Same(feedback.dangerAudio, danger.lastOneShot);
-        danger.lastOneShot = null;
-        RunFrames(5);
+        Assert.True(danger.isPlaying && danger.loop && danger.clip == feedback.dangerAudio);
         Assert.Null(danger.lastOneShot);
+        danger.clip = null;
+        RunFrames(5);
+        Assert.Null(danger.clip);
         feedback.inDanger.value = false;
         RunFrames(1);
+        Assert.False(danger.isPlaying);
         feedback.inDanger.value = true;
         RunFrames(1);
-        Assert.Same(feedback.dangerAudio, danger.lastOneShot);
+        Assert.Same(feedback.dangerAudio, danger.clip);
 
         RunSeconds(1.5f);
         VehicleInfo info = pool.GetComponentInChildren<VehicleInfo>();
