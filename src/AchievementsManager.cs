@@ -361,8 +361,8 @@ public class AchievementsManager : MonoBehaviour
                 {
                     if(success)
                     {
-                        // For deaths, LEGEND, KING and NOVICE use HC21, HC17 and HC3, with level 1
-                        // for easy, 2 normal, 3 hard and 4 monster.
+                        // For deaths, LEGEND, KING, HERO and NOVICE use HC21, HC17, HC7 and HC3, with
+                        // level 1 for easy, 2 normal, 3 hard and 4 monster.
                         HC21.UnlockLevel(1);
                     }
                 }
@@ -389,7 +389,7 @@ public class AchievementsManager : MonoBehaviour
                 {
                     if(success)
                     {
-                        HC8.UnlockLevel(4);
+                        HC7.UnlockLevel(1);
                     }
                 }
                 );
@@ -454,7 +454,7 @@ public class AchievementsManager : MonoBehaviour
                 {
                     if(success)
                     {
-                        HC8.UnlockLevel(1);
+                        HC7.UnlockLevel(2);
                     }
                 }
                 );
@@ -519,7 +519,7 @@ public class AchievementsManager : MonoBehaviour
                 {
                     if(success)
                     {
-                        HC8.UnlockLevel(2);
+                        HC7.UnlockLevel(3);
                     }
                 }
                 );
@@ -584,7 +584,7 @@ public class AchievementsManager : MonoBehaviour
                 {
                     if(success)
                     {
-                        HC8.UnlockLevel(3);
+                        HC7.UnlockLevel(4);
                     }
                 }
                 );

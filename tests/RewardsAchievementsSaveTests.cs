@@ -172,6 +172,21 @@ public class RewardsAchievementsSaveTests : SceneTest
     }
 
     [Fact]
+    public void DeathHeroTiersUnlockTheirOwnStoryPieceByDifficulty()
+    {
+        Social.localUser.Authenticate(null);
+        var manager = Spawn<AchievementsManager>(m =>
+        {
+            m.totalDeathsEasy = Float(20); m.totalDeathsMonster = Float(20);
+            m.HC3 = EngineHost.LoadAsset<HistoryCrumb>("HC3"); m.HC7 = EngineHost.LoadAsset<HistoryCrumb>("HC7"); m.HC8 = EngineHost.LoadAsset<HistoryCrumb>("HC8");
+        });
+        manager.GiveDeathCountEasyReward();
+        manager.GiveDeathCountMonsterReward();
+        Assert.Equal(new[] { true, false, false, true }, manager.HC7.levels);
+        Assert.DoesNotContain(true, manager.HC8.levels);
+    }
+
+    [Fact]
     public void DeathReviveAdAndRewardCountersRaiseTheirTiersAsCommented()
     {
         SetAchievementsProgress p = Progress(null);
