@@ -239,7 +239,12 @@ public class CrumbPool : MonoBehaviour
                 // to 0 after each spawn.
                 if (deltaDistance.value >= _deltaDistance)
                 {
-                    if (eatChain.value >= eatChainComboStart)
+                    // Ad crumbs keep their fixed gap.
+                    if (adCrumbs.value == true)
+                    {
+                        _maxSpawnDistance = minSpawnDistance;
+                    }
+                    else if (eatChain.value >= eatChainComboStart)
                     {
                         _maxSpawnDistance = maxSpawnDistance;
                     }

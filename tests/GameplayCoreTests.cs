@@ -231,6 +231,20 @@ public class GameplayCoreTests : SceneTest
     }
 
     [Fact]
+    public void AdCrumbsComeEverySixUnitsWhateverTheMaximumGap()
+    {
+        CrumbPool pool = Pool();
+        (pool.adCrumbs.value, pool.maxSpawnDistance) = (true, 100);
+        EngineHost.RunFrames(1);
+        delta.value = 20;
+        EngineHost.RunFrames(1);
+        pool.ResetCrumbs();
+        delta.value = 6;
+        EngineHost.RunFrames(1);
+        Assert.NotNull(pool.GetComponentInChildren<CrumbId>());
+    }
+
+    [Fact]
     public void DefaultsPrizeJewelbugAndABusyCrumbWaitingForResetCrumbs()
     {
         CrumbPool pool = Pool(p =>
