@@ -18,6 +18,8 @@ public class CloseSignal : MonoBehaviour
 
     public void ShowSignal()
     {
+        // Only the newest call hides the signal.
+        StopAllCoroutines();
         StartCoroutine(Signal());
     }
 
@@ -43,8 +45,7 @@ public class CloseSignal : MonoBehaviour
         {
             currentCloseAmmount.value = 0;
         }
-        // The signal hides after 1 s of scaled time. An earlier overlapping call can hide a newer
-        // signal early.
+        // The signal hides after 1 s of scaled time.
         yield return new WaitForSeconds(1f);
         signal.SetActive(false);
     }

@@ -15,6 +15,8 @@ public class SlowMotion : MonoBehaviour
     {
         if (slowMoOn.value == true)
         {
+            // A new hold replaces one still running, so the old one cannot end it early.
+            StopAllCoroutines();
             StartCoroutine(SlowMo());
         }
     }
