@@ -92,7 +92,7 @@ public class VehicleAudioFeedback : MonoBehaviour
 
             isDangerPlaying = true;
         }
-        else if (!inDanger.value)
+        else if (!inDanger.value && isDangerPlaying)
         {
             dangerSource.Stop();
             isDangerPlaying = false;
