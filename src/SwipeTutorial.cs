@@ -10,7 +10,7 @@ public class SwipeTutorial : MonoBehaviour
     private bool showSwipe;
 
     private bool swipedR;
-    private bool swipedF;
+    private bool swipedL;
     // Use this for initialization
     void Start ()
     {
@@ -41,11 +41,11 @@ public class SwipeTutorial : MonoBehaviour
         if (TouchInput.instance.SwipeRight)
             swipedR = true;
         if (TouchInput.instance.SwipeLeft)
-            swipedF = true;
+            swipedL = true;
 
         if (swipedR == false && showSwipe == true)
             SwipeRightDemo();
-        if (swipedR == true && swipedF == false && showSwipe == true)
+        if (swipedR == true && swipedL == false && showSwipe == true)
             SwipeLeftDemo();
 
     }
